@@ -1,0 +1,13 @@
+namespace _430;
+
+using System;
+using System.Windows.Forms;
+
+static class Program
+{
+    [STAThread]
+    static void Main()
+    {
+        Application.Run(new Form1());
+    }
+}
