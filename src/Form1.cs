@@ -1561,7 +1561,7 @@ public class Form1 : Form
         string[] Data;
         try
         {
-            FileName = FilePath + "Ken_All.CSV";
+            FileName = FilePath + "KEN_ALL.CSV";
             if (!File.Exists(FileName))
             {
                 MessageBox.Show("ファイル[" + FileName + "]は存在しません。");
