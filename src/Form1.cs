@@ -1092,6 +1092,7 @@ public class Form1 : Form
         string[] arreglo;
         string Renglon, Filename;
         int Pos1, Pos2;
+        StreamReader sr2 = null;
         string[] Data;
         FilePath = Application.StartupPath;
         if (!FilePath.EndsWith(@"\")) FilePath += @"\";
@@ -1110,7 +1111,7 @@ public class Form1 : Form
                 ListBox1.Items.Add(Renglon);
             }
             sr.Close();
-            var sr2 = new StreamReader(FilePath + "Startpos.txt", Encoding.Default);
+            sr2 = new StreamReader(FilePath + "Startpos.txt", Encoding.Default);
             Pos1 = Conversions.ToInteger(sr2.ReadLine());
             Pos2 = Conversions.ToInteger(sr2.ReadLine());
             kenMaxNo = Conversions.ToInteger(sr2.ReadLine());
@@ -1184,6 +1185,7 @@ public class Form1 : Form
         {
             ProjectData.SetProjectError(ex);
             var Error = ex;
+            sr2?.Close();
             MessageBox.Show(Error.Message);
             ProjectData.ClearProjectError();
         }
