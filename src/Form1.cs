@@ -1227,6 +1227,7 @@ public class Form1 : Form
                 }
             }
             sr.Close();
+            g.Dispose();
             ListBox2.HorizontalExtent = cANCHO;
             ListBox2.EndUpdate();
         }
