@@ -1276,6 +1276,7 @@ public class Form1 : Form
         {
             ProjectData.SetProjectError(ex);
             var Error = ex;
+            ListBox3.EndUpdate();
             MessageBox.Show(Error.Message);
             ProjectData.ClearProjectError();
         }
