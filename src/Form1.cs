@@ -1555,10 +1555,10 @@ public class Form1 : Form
         string OldKenName, OldAzaName;
         int MAXROW;
         string FileName;
-        StreamWriter sw2, sw3;
+        StreamWriter sw1 = null, sw2 = null, sw3 = null;
         string str, str2;
         int tot;
-        StreamReader sr;
+        StreamReader sr = null;
         FileInfo Borrar1;
         FileInfo Borrar2;
         FileInfo Borrar3;
@@ -1598,7 +1598,7 @@ public class Form1 : Form
             sr = new StreamReader(FileName, Encoding.GetEncoding("SHIFT_JIS"));
             sw2 = new StreamWriter(FilePath + "ken.csv", false, Encoding.GetEncoding("SHIFT_JIS"));
             sw3 = new StreamWriter(FilePath + "cty.csv", false, Encoding.GetEncoding("SHIFT_JIS"));
-            StreamWriter sw1 = new StreamWriter(FilePath + "aza.csv", false, Encoding.GetEncoding("SHIFT_JIS"));
+            sw1 = new StreamWriter(FilePath + "aza.csv", false, Encoding.GetEncoding("SHIFT_JIS"));
             tot = 0;
             MAXROW = 0;
             OldKenName = "";
@@ -1677,6 +1677,10 @@ public class Form1 : Form
         {
             ProjectData.SetProjectError(ex);
             var Error = ex;
+            sr?.Close();
+            sw1?.Close();
+            sw2?.Close();
+            sw3?.Close();
             MessageBox.Show(Error.Message);
             ProjectData.ClearProjectError();
         }
