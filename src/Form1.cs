@@ -1544,8 +1544,8 @@ public class Form1 : Form
 
     private void mnuFileImport_Click(object sender, EventArgs e)
     {
-        string Mgs = "郵便事業(株)のサイトから[全国一括]をダウンロードして解凍すると" + "\r\n" + "KEN_ALL.CSV が作成されますので、プログラムと同じフォルダ" + "\r\n" + "に入れてから実行して下さい。";
-        var Ans = MessageBox.Show(this, Mgs, "確認", MessageBoxButtons.OKCancel);
+        string Msg = "郵便事業(株)のサイトから[全国一括]をダウンロードして解凍すると" + "\r\n" + "KEN_ALL.CSV が作成されますので、プログラムと同じフォルダ" + "\r\n" + "に入れてから実行して下さい。";
+        var Ans = MessageBox.Show(this, Msg, "確認", MessageBoxButtons.OKCancel);
         if (Ans == DialogResult.OK)
             Conversion();
     }
