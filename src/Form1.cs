@@ -1552,7 +1552,7 @@ public class Form1 : Form
 
     private void Conversion()
     {
-        string OldKenName, OldAzaName;
+        string OldKenName, OldCtyName;
         int MAXROW;
         string FileName;
         StreamWriter sw1 = null, sw2 = null, sw3 = null;
@@ -1602,7 +1602,7 @@ public class Form1 : Form
             tot = 0;
             MAXROW = 0;
             OldKenName = "";
-            OldAzaName = "";
+            OldCtyName = "";
             str2 = "";
             str = "";
             while (sr.Peek() != -1)
@@ -1615,10 +1615,10 @@ public class Form1 : Form
                     str2 = Data[6] + "," + Conversions.ToString(1) + ",";
                 }
 
-                if (Operators.CompareString(OldAzaName, "", true) == 0)
+                if (Operators.CompareString(OldCtyName, "", true) == 0)
                 {
                     MAXROW = unchecked(MAXROW + 1);
-                    OldAzaName = Data[7];
+                    OldCtyName = Data[7];
                     str = Data[7] + "," + Conversions.ToString(tot) + ",";
                 }
 
@@ -1630,12 +1630,12 @@ public class Form1 : Form
                     str2 = Data[6] + "," + Conversions.ToString(unchecked(MAXROW + 1)) + ",";
                 }
 
-                if (!(Operators.CompareString(OldAzaName, Data[7], true) == 0))
+                if (!(Operators.CompareString(OldCtyName, Data[7], true) == 0))
                 {
                     MAXROW = unchecked(MAXROW + 1);
                     str += Conversions.ToString(unchecked(tot - 1));
                     sw3.WriteLine(str);
-                    OldAzaName = Data[7];
+                    OldCtyName = Data[7];
                     str = Data[7] + "," + Conversions.ToString(tot) + ",";
                 }
 
