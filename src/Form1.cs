@@ -1197,7 +1197,7 @@ public class Form1 : Form
         string FileName;
         string Renglon;
         Graphics g;
-        int StringData;
+        int NameLength;
         try
         {
             FileName = FilePath + "cty.csv";
@@ -1215,10 +1215,10 @@ public class Form1 : Form
                 i = unchecked(i + 1);
                 if (i >= first & i <= last)
                 {
-                    StringData = Renglon.IndexOf(",");
-                    if (MaxDigi < StringData)
+                    NameLength = Renglon.IndexOf(",");
+                    if (MaxDigi < NameLength)
                     {
-                        MaxDigi = StringData;
+                        MaxDigi = NameLength;
                         cANCHO = (int)Math.Round(g.MeasureString(Renglon.Substring(0, Renglon.IndexOf(",")), ListBox2.Font).Width);
                     }
 
