@@ -1101,9 +1101,7 @@ public class Form1 : Form
             Filename = FilePath + "ken.csv";
             var sr = new StreamReader(Filename, Encoding.GetEncoding("SHIFT_JIS"));
             ListBox1.Items.Clear();
-            ListBox tabList = ListBox1;
-            sSetListBoxTabStop(ref tabList, 10, 16);
-            ListBox1 = tabList;
+            sSetListBoxTabStop(ListBox1, 10, 16);
             while (sr.Peek() != -1)
             {
                 Renglon = sr.ReadLine();
@@ -1206,9 +1204,7 @@ public class Form1 : Form
             ListBox2.BeginUpdate();
             ListBox2.Items.Clear();
             ListBox2.HorizontalScrollbar = true;
-            ListBox tabList = ListBox2;
-            sSetListBoxTabStop(ref tabList, 30, 35);
-            ListBox2 = tabList;
+            sSetListBoxTabStop(ListBox2, 30, 35);
             while (sr.Peek() != -1)
             {
                 Renglon = sr.ReadLine();
@@ -1650,9 +1646,7 @@ public class Form1 : Form
             sw1.Close();
             FileName = FilePath + "ken.csv";
             sr = new StreamReader(FileName, Encoding.GetEncoding("SHIFT_JIS"));
-            ListBox tabList = ListBox1;
-            sSetListBoxTabStop(ref tabList, 10, 16);
-            ListBox1 = tabList;
+            sSetListBoxTabStop(ListBox1, 10, 16);
             while (sr.Peek() != -1)
             {
                 str2 = sr.ReadLine();
@@ -1750,7 +1744,7 @@ public class Form1 : Form
         }
     }
 
-    private void sSetListBoxTabStop(ref ListBox myControl, params int[] TabPos)
+    private void sSetListBoxTabStop(ListBox myControl, params int[] TabPos)
     {
         int dwDialogBaseUnits, i, iCharWidth, Num;
         int[] TabStops;
