@@ -1182,9 +1182,8 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
             sr2?.Close();
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1230,8 +1229,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1271,9 +1269,8 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
             ListBox3.EndUpdate();
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1289,8 +1286,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1309,8 +1305,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1368,8 +1363,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1420,8 +1414,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1488,8 +1481,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1532,8 +1524,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1670,12 +1661,11 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
             sr?.Close();
             sw1?.Close();
             sw2?.Close();
             sw3?.Close();
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1693,8 +1683,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1708,8 +1697,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1738,8 +1726,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
@@ -1762,8 +1749,7 @@ public class Form1 : Form
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            var Error = ex;
-            MessageBox.Show(Error.Message);
+            MessageBox.Show(ex.Message);
             ProjectData.ClearProjectError();
         }
     }
