@@ -1508,7 +1508,7 @@ public class Form1 : Form
     {
         try
         {
-            if (Conversions.ToChar("\r") == e.KeyChar)
+            if ('\r' == e.KeyChar)
             {
                 e.Handled = true;
                 if (Regex.IsMatch(TextBox1.Text, @"^[０-９0-9]+$")) // 数字のみか検査
@@ -1599,7 +1599,7 @@ public class Form1 : Form
                 if (Operators.CompareString(OldKenName, "", true) == 0)
                 {
                     OldKenName = Data[6];
-                    str2 = Data[6] + "," + Conversions.ToString(1) + ",";
+                    str2 = Data[6] + ",1,";
                 }
 
                 if (Operators.CompareString(OldCtyName, "", true) == 0)
