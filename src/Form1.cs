@@ -1207,7 +1207,7 @@ public class Form1 : Form
             while (sr.Peek() != -1)
             {
                 Renglon = sr.ReadLine();
-                i = unchecked(i + 1);
+                i = i + 1;
                 if (i >= first & i <= last)
                 {
                     NameLength = Renglon.IndexOf(",");
@@ -1248,7 +1248,7 @@ public class Form1 : Form
                 if (i >= first - 1 & i <= last - 1)
                 {
                     Renglon = sr.ReadLine();
-                    i = unchecked(i + 1);
+                    i = i + 1;
                     Renglon = Renglon.Replace("\"", "").Replace(",", " ");
                     ListBox3.Items.Add(Renglon);
                 }
@@ -1259,7 +1259,7 @@ public class Form1 : Form
                 else
                 {
                     sr.ReadLine();
-                    i = unchecked(i + 1);
+                    i = i + 1;
                 }
             }
             sr.Close();
@@ -1343,7 +1343,7 @@ public class Form1 : Form
                 Renglon = sr.ReadLine();
                 if (Renglon.IndexOf(Check) == 1)
                 {
-                    dato = unchecked(dato + 1);
+                    dato = dato + 1;
                     Renglon = Renglon.Replace("\"", "").Replace(",", " ");
                     ListBox3.Items.Add(Renglon);
                     if (dato >= 1000)
@@ -1358,7 +1358,7 @@ public class Form1 : Form
             ListBox3.Items.Add("＊＊＊＊  " + Conversions.ToString(dato) + " 件 見つかりました　＊＊＊＊");
             TextBox1.Text = "";
             Cursor.Current = Cursors.Default;
-            ListBox3.TopIndex = unchecked(ListBox3.Items.Count - 1);
+            ListBox3.TopIndex = ListBox3.Items.Count - 1;
         }
         catch (Exception ex)
         {
@@ -1394,7 +1394,7 @@ public class Form1 : Form
                 Renglon = sr.ReadLine();
                 if (Renglon.IndexOf(check) > 0)
                 {
-                    dato = unchecked(dato + 1);
+                    dato = dato + 1;
                     Renglon = Renglon.Replace("\"", "").Replace(",", " ");
                     ListBox3.Items.Add(Renglon);
                     if (dato >= 1000)
@@ -1409,7 +1409,7 @@ public class Form1 : Form
             ListBox3.Items.Add("＊＊＊＊  " + Conversions.ToString(dato) + " 件 見つかりました　＊＊＊＊");
             TextBox1.Text = "";
             Cursor.Current = Cursors.Default;
-            ListBox3.TopIndex = unchecked(ListBox3.Items.Count - 1);
+            ListBox3.TopIndex = ListBox3.Items.Count - 1;
         }
         catch (Exception ex)
         {
@@ -1594,7 +1594,7 @@ public class Form1 : Form
             str = "";
             while (sr.Peek() != -1)
             {
-                tot = unchecked(tot + 1);
+                tot = tot + 1;
                 Data = Strings.Split(sr.ReadLine(), ",");
                 if (Operators.CompareString(OldKenName, "", true) == 0)
                 {
@@ -1604,7 +1604,7 @@ public class Form1 : Form
 
                 if (Operators.CompareString(OldCtyName, "", true) == 0)
                 {
-                    MAXROW = unchecked(MAXROW + 1);
+                    MAXROW = MAXROW + 1;
                     OldCtyName = Data[7];
                     str = Data[7] + "," + Conversions.ToString(tot) + ",";
                 }
@@ -1614,13 +1614,13 @@ public class Form1 : Form
                     str2 += Conversions.ToString(MAXROW);
                     sw2.WriteLine(str2);
                     OldKenName = Data[6];
-                    str2 = Data[6] + "," + Conversions.ToString(unchecked(MAXROW + 1)) + ",";
+                    str2 = Data[6] + "," + Conversions.ToString(MAXROW + 1) + ",";
                 }
 
                 if (!(Operators.CompareString(OldCtyName, Data[7], true) == 0))
                 {
-                    MAXROW = unchecked(MAXROW + 1);
-                    str += Conversions.ToString(unchecked(tot - 1));
+                    MAXROW = MAXROW + 1;
+                    str += Conversions.ToString(tot - 1);
                     sw3.WriteLine(str);
                     OldCtyName = Data[7];
                     str = Data[7] + "," + Conversions.ToString(tot) + ",";
